@@ -1,0 +1,22 @@
+using Tallevio.CR.Agent.Core.Services.DataAccess.Printing.Utils;
+using System.Runtime.InteropServices;
+
+namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing
+{
+    internal class RawPrinter : IPrinter
+    {
+        private readonly string printingDeviceName;
+
+        public RawPrinter(string printingDeviceName)
+        {
+            this.printingDeviceName = printingDeviceName;
+        }
+
+        public void Print(string textToPrint)
+        {
+            IntPtr intPtr = Marshal.StringToCoTaskMemAnsi(textToPrint);
+            RawPrinterHelper.SendBytesToPrinter(printingDeviceName, intPtr, textToPrint.Length);
+            Marshal.FreeCoTaskMem(intPtr);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using Microsoft.Win32.SafeHandles;
+using System.Runtime.InteropServices;
+
+namespace Tallevio.CR.Agent.Core.Services.DataAccess.Utils
+{
+    public class ParallelPort
+    {
+        [DllImport("kernel32.dll", EntryPoint = "CreateFile", SetLastError = true)]
+        private static extern SafeFileHandle CreateFile(string lpFileName, FileAccess dwDesiredAccess,
+        FileShare dwShareMode, int lpSecurityAttributes, FileMode dwCreationDisposition,
+        int dwFlagsAndAttributes, IntPtr hTemplateFile);
+
+        private SafeFileHandle _objSafeFileHandleLPTPort;
+        private FileStream _objFileStreamLPTPort;
+
+        public ParallelPort(string p_strPortName)
+        {
+            // Create a new SafeFileHandle instances
+            _objSafeFileHandleLPTPort = CreateFile(p_strPortName, FileAccess.ReadWrite, FileShare.ReadWrite,
+            0, FileMode.Open, 0, IntPtr.Zero);
+
+            Marshal.ThrowExceptionForHR(Marshal.GetLastWin32Error());
+        }
+
+        public void Open()
+        {
+            _objFileStreamLPTPort = new FileStream(_objSafeFileHandleLPTPort, FileAccess.ReadWrite);
+        }
+
+        public void Write(string p_strOutput)
+        {
+            _objFileStreamLPTPort.Write(System.Text.Encoding.ASCII.GetBytes(p_strOutput), 0,
+            System.Text.Encoding.ASCII.GetBytes(p_strOutput).Length);
+        }
+
+        public void Close()
+        {
+            _objFileStreamLPTPort.Flush();
+            _objFileStreamLPTPort.Close();
+        }
+
+        public void Dispose()
+        {
+            _objFileStreamLPTPort.Dispose();
+            _objSafeFileHandleLPTPort.Close();
+            _objSafeFileHandleLPTPort.Dispose();
+        }
+    }
+}

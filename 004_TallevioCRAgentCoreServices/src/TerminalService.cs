@@ -1,0 +1,52 @@
+using Tallevio.CR.Agent.Core.Domain;
+using Tallevio.CR.Agent.Core.Services.DataAccess.PayPad;
+using Tallevio.CR.Agent.Core.Services.Exceptions;
+using System.Net.Http;
+using System.Text;
+
+namespace Tallevio.CR.Agent.Core.Services
+{
+    public class TerminalService : ITerminalService
+    {
+        private readonly IPaypadClient _paypadClient;
+
+        public TerminalService(IPaypadClient paypadClientFactory)
+        {
+            _paypadClient = paypadClientFactory ?? throw new ArgumentNullException(nameof(paypadClientFactory));
+        }
+
+        public async Task<TerminalResponse> ForwardToTerminal(string target, string base64Message)
+        {
+            try
+            {
+                if (!Uri.IsWellFormedUriString(target, UriKind.Absolute))
+                {
+                    throw new InvalidArgumentServiceException("Cannot complete the operation, invalid terminal URI");
+                }
+
+                if (string.IsNullOrEmpty(base64Message))
+                {
+                    throw new InvalidArgumentServiceException("Cannot complete the operation, Invalid message format");
+                }
+
+                var bytes = Convert.FromBase64String(base64Message);
+                var message = Encoding.UTF8.GetString(bytes);
+
+                return await _paypadClient.ForwardToPaypad(target, message);
+            }
+            catch (FormatException e)
+            {
+                throw new InvalidArgumentServiceException("Cannot complete the operation, Invalid message format", e);
+            }
+            catch (HttpRequestException e)
+            {
+                throw new TerminalConnectionServiceException("Card terminal request to address " + target + " failed.", e);
+            }
+            catch (TaskCanceledException e)
+            {
+                throw new TerminalTaskCanceledServiceException("Card terminal request to address " + target + " failed due to the task being canceled.", e);
+            }
+           
+        }
+    }
+}
