@@ -13,7 +13,7 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing
                 case PrintingMode.Windows:
                     result = new WindowsPrinter(printingJob.PrintingTarget);
                     break;
-                case PrintingMode.Raw:
+                case PrintingMode.RawText:
                     result = new RawPrinter(printingJob.PrintingTarget);
                     break;
                 case PrintingMode.Direct:

@@ -25,7 +25,7 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Station
                     PrintingTarget = printerName.ToString(),
                     SupportedModes = new List<PrintingMode>
                     {
-                        PrintingMode.Raw,
+                        PrintingMode.RawText,
                         PrintingMode.Windows
                     }
                 });
