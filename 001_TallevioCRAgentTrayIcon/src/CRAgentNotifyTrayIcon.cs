@@ -34,6 +34,9 @@ namespace Tallevio.CR.Agent.TrayIcon
             // The service is stopped before the message loop ends so it does not outlive the tray
             // icon.
             service.Kill();
+            service.Dispose();
+            this.notifyIcon.Visible = false;
+            this.notifyIcon.Dispose();
             Application.Exit();
         }
 

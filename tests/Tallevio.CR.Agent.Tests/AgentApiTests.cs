@@ -72,9 +72,9 @@ namespace Tallevio.CR.Agent.Tests
         public async Task CashDrawerControlCodeReachesThePortAsBytes()
         {
             var bytes = await SendThroughPty("COM4", "/api/CashDrawer/actions",
-                "{\"TargetMode\":0,\"TargetName\":\"COM4\",\"ControlCode\":\"27,112,0,25\"}", 3);
+                "{\"TargetMode\":0,\"TargetName\":\"COM4\",\"ControlCode\":\"27,112,0,25,250\"}", 5);
 
-            Assert.Equal(new byte[] { 27, 112, 25 }, bytes);
+            Assert.Equal(new byte[] { 27, 112, 0, 25, 250 }, bytes);
         }
 
         [Theory]

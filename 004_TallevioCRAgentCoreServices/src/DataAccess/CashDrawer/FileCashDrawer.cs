@@ -15,7 +15,7 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.CashDrawer
         public void OpenCashDrawer()
         {
             var tempFile = CashDrawerHelper.GetFullFileNameFileCashDrawer(_targetName);
-            var printJob = new Process()
+            using var printJob = new Process()
             {
                 EnableRaisingEvents = true,
                 StartInfo =

@@ -27,6 +27,7 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.CashDrawer
                 // The using declaration disposes the serial port when the method returns, even if
                 // Open or Write throws.
                 using var port = new SerialPort(_targetName);
+                port.Encoding = System.Text.Encoding.Latin1;
                 port.Open();
                 port.Write(_controlCode);
                 port.Close();
@@ -34,9 +35,7 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.CashDrawer
 
             if (CashDrawerHelper.ValueIsLPTPort(_targetName))
             {
-                // Unlike the serial branch, this port is only disposed if Open and Write both
-                // succeed.
-                var port = new ParallelPort(_targetName);
+                using var port = new ParallelPort(_targetName);
                 port.Open();
                 port.Write(_controlCode);
                 port.Close();

@@ -16,7 +16,7 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing
         {
             if (_printingPort.StartsWith("LPT"))
             {
-                var port = new ParallelPort(_printingPort);
+                using var port = new ParallelPort(_printingPort);
                 port.Open();
                 port.Write(textToPrint);
                 port.Close();
@@ -24,7 +24,7 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing
             }
             else if (_printingPort.StartsWith("COM"))
             {
-                var port = new SerialPort(_printingPort);
+                using var port = new SerialPort(_printingPort);
                 port.Open();
                 port.Write(textToPrint);
                 port.Close();

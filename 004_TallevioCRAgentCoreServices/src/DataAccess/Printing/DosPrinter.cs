@@ -29,7 +29,7 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing
             writerPrint.Write(textToPrint);
             writerPrint.Close();
 
-            Process printJob = new Process()
+            using Process printJob = new Process()
             {
                 EnableRaisingEvents = true,
                 StartInfo =

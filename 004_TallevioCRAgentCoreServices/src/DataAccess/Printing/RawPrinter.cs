@@ -15,8 +15,12 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing
         public void Print(string textToPrint)
         {
             IntPtr intPtr = Marshal.StringToCoTaskMemAnsi(textToPrint);
-            RawPrinterHelper.SendBytesToPrinter(printingDeviceName, intPtr, textToPrint.Length);
+            bool printed = RawPrinterHelper.SendBytesToPrinter(printingDeviceName, intPtr, textToPrint.Length);
             Marshal.FreeCoTaskMem(intPtr);
+            if (!printed)
+            {
+                throw new IOException("Cannot complete the operation, the printer did not take the job");
+            }
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace Tallevio.CR.Agent.Core.Services.DataAccess.Utils
 {
-    public class ParallelPort
+    public class ParallelPort : IDisposable
     {
         [DllImport("kernel32.dll", EntryPoint = "CreateFile", SetLastError = true)]
         private static extern SafeFileHandle CreateFile(string lpFileName, FileAccess dwDesiredAccess,
@@ -19,7 +19,10 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Utils
             _objSafeFileHandleLPTPort = CreateFile(p_strPortName, FileAccess.ReadWrite, FileShare.ReadWrite,
             0, FileMode.Open, 0, IntPtr.Zero);
 
-            Marshal.ThrowExceptionForHR(Marshal.GetLastWin32Error());
+            if (_objSafeFileHandleLPTPort.IsInvalid)
+            {
+                Marshal.ThrowExceptionForHR(Marshal.GetHRForLastWin32Error());
+            }
         }
 
         public void Open()
@@ -29,8 +32,8 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Utils
 
         public void Write(string p_strOutput)
         {
-            _objFileStreamLPTPort.Write(System.Text.Encoding.ASCII.GetBytes(p_strOutput), 0,
-            System.Text.Encoding.ASCII.GetBytes(p_strOutput).Length);
+            _objFileStreamLPTPort.Write(System.Text.Encoding.Latin1.GetBytes(p_strOutput), 0,
+            System.Text.Encoding.Latin1.GetBytes(p_strOutput).Length);
         }
 
         public void Close()
@@ -41,7 +44,7 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Utils
 
         public void Dispose()
         {
-            _objFileStreamLPTPort.Dispose();
+            _objFileStreamLPTPort?.Dispose();
             _objSafeFileHandleLPTPort.Close();
             _objSafeFileHandleLPTPort.Dispose();
         }

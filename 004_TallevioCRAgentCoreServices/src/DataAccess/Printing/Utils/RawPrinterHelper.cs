@@ -129,10 +129,10 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing.Utils
         public static bool SendFileToPrinter(string szPrinterName, string szFileName)
         {
             // Open the file.
-            FileStream fs = new FileStream(szFileName, FileMode.Open);
+            using FileStream fs = new FileStream(szFileName, FileMode.Open);
 
             // Create a BinaryReader on the file.
-            BinaryReader br = new BinaryReader(fs);
+            using BinaryReader br = new BinaryReader(fs);
 
             bool bSuccess;
             IntPtr pUnmanagedBytes = new IntPtr(0);
@@ -168,9 +168,9 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing.Utils
             // the string to ANSI text.
             pBytes = Marshal.StringToCoTaskMemAnsi(szString);
             // Send the converted ANSI string to the printer.
-            SendBytesToPrinter(szPrinterName, pBytes, dwCount);
+            bool bSuccess = SendBytesToPrinter(szPrinterName, pBytes, dwCount);
             Marshal.FreeCoTaskMem(pBytes);
-            return true;
+            return bSuccess;
         }
 
         #endregion Methods
