@@ -1,4 +1,5 @@
 using Tallevio.CR.Agent.Core.Domain;
+using Tallevio.CR.Agent.Core.Services.Constants;
 using Tallevio.CR.Agent.Core.Services.DataAccess.CashDrawer;
 using Tallevio.CR.Agent.Core.Services.DataAccess.CashDrawer.Utils;
 using Tallevio.CR.Agent.Core.Services.Exceptions;
@@ -20,7 +21,7 @@ namespace Tallevio.CR.Agent.Core.Services
         {
             if (cashDrawerAction == null)
             {
-                throw new InvalidArgumentServiceException("Cannot complete the operation, invalid cash drawer action payload");
+                throw new InvalidArgumentServiceException(ErrorMessages.InvalidCashDrawerRequestPayload);
             }
 
             if (cashDrawerAction.TargetMode == TargetMode.Port)
@@ -28,7 +29,7 @@ namespace Tallevio.CR.Agent.Core.Services
                 if (!CashDrawerHelper.ValueIsCOMPort(cashDrawerAction.TargetName) &&
                     !CashDrawerHelper.ValueIsLPTPort(cashDrawerAction.TargetName))
                 {
-                    throw new InvalidArgumentServiceException("Cannot complete the operation, invalid port");
+                    throw new InvalidArgumentServiceException(ErrorMessages.InvalidCashDrawerPortMessage);
                 }
 
                 if (!string.IsNullOrEmpty(cashDrawerAction.ControlCode))
@@ -37,12 +38,12 @@ namespace Tallevio.CR.Agent.Core.Services
                 }
                 else
                 {
-                    throw new InvalidArgumentServiceException("Cannot complete the operation, invalid control code");
+                    throw new InvalidArgumentServiceException(ErrorMessages.InvalidCashDrawerControlCodeMessage);
                 }
             }
             else if (!_fileService.FileExist(cashDrawerAction.TargetName))
             {
-                throw new InvalidArgumentServiceException("Cannot complete the operation, invalid target");
+                throw new InvalidArgumentServiceException(ErrorMessages.InvalidCashDrawerInvalidTargetMessage);
             }
 
             _cashDrawerFactory.GetCashDrawer(cashDrawerAction).OpenCashDrawer();
@@ -53,7 +54,7 @@ namespace Tallevio.CR.Agent.Core.Services
             string result = CashDrawerHelper.ControlCodeToAscii(controlCode);
             if (string.IsNullOrEmpty(result))
             {
-                throw new InvalidArgumentServiceException("Cannot complete the operation, invalid control code format");
+                throw new InvalidArgumentServiceException(ErrorMessages.InvalidCashDrawerControlCodeSchemaMessage);
             }
             return result;
         }

@@ -1,4 +1,5 @@
 using Tallevio.CR.Agent.Core.Domain;
+using Tallevio.CR.Agent.Core.Services.Constants;
 using Tallevio.CR.Agent.Core.Services.DataAccess.Printing;
 using Tallevio.CR.Agent.Core.Services.DataAccess.Station;
 using Tallevio.CR.Agent.Core.Services.Exceptions;
@@ -21,19 +22,19 @@ namespace Tallevio.CR.Agent.Core.Services
         {
             if (printingJob == null)
             {
-                throw new InvalidArgumentServiceException("Cannot complete the operation, invalid printing job payload");
+                throw new InvalidArgumentServiceException(ErrorMessages.InvalidPrintingRequestPayload);
             }
 
             var target = GetPrintingDevices().ToDictionary(k => k.PrintingTarget, v => v);
 
             if (!target.ContainsKey(printingJob.PrintingTarget))
             {
-                throw new InexistentItemServiceException("Cannot complete the operation, invalid printing target");
+                throw new InexistentItemServiceException(ErrorMessages.InvalidPrintingTargetMessage);
             }
 
             if (!target[printingJob.PrintingTarget].SupportedModes.Contains(printingJob.PrintingMode))
             {
-                throw new InvalidArgumentServiceException("Cannot complete the operation, invalid printing mode");
+                throw new InvalidArgumentServiceException(ErrorMessages.InvalidPrintingModeMessage);
             }
 
             var bytes = Convert.FromBase64String(printingJob.Base64PrintingContent);

@@ -1,4 +1,5 @@
 using Tallevio.CR.Agent.Core.Domain;
+using Tallevio.CR.Agent.Core.Services.Constants;
 using Tallevio.CR.Agent.Core.Services.DataAccess.PayPad;
 using Tallevio.CR.Agent.Core.Services.Exceptions;
 using System.Net.Http;
@@ -21,12 +22,12 @@ namespace Tallevio.CR.Agent.Core.Services
             {
                 if (!Uri.IsWellFormedUriString(target, UriKind.Absolute))
                 {
-                    throw new InvalidArgumentServiceException("Cannot complete the operation, invalid terminal URI");
+                    throw new InvalidArgumentServiceException(ErrorMessages.InvalidTerminalUriErrorMessage);
                 }
 
                 if (string.IsNullOrEmpty(base64Message))
                 {
-                    throw new InvalidArgumentServiceException("Cannot complete the operation, Invalid message format");
+                    throw new InvalidArgumentServiceException(ErrorMessages.InvalidTerminalMessageErrorMessage);
                 }
 
                 var bytes = Convert.FromBase64String(base64Message);
@@ -36,7 +37,7 @@ namespace Tallevio.CR.Agent.Core.Services
             }
             catch (FormatException e)
             {
-                throw new InvalidArgumentServiceException("Cannot complete the operation, Invalid message format", e);
+                throw new InvalidArgumentServiceException(ErrorMessages.InvalidTerminalMessageErrorMessage, e);
             }
             catch (HttpRequestException e)
             {
