@@ -59,7 +59,7 @@ namespace Tallevio.CR.Agent.Api.Rest.Controllers
 
             // Runs through the non-generic async overload so its catch also sees exceptions raised
             // after an await.
-            await ExecuteRequestAndHandleAsync<Task>(async () =>
+            await ExecuteRequestAndHandleAsync(async () =>
             {
                 result = await requestExecutor();
             });
@@ -68,7 +68,7 @@ namespace Tallevio.CR.Agent.Api.Rest.Controllers
             return result;
         }
 
-        protected async Task ExecuteRequestAndHandleAsync<TOut>(Func<Task> requestExecutor)
+        protected async Task ExecuteRequestAndHandleAsync(Func<Task> requestExecutor)
         {
             try
             {

@@ -1,3 +1,4 @@
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Filters;
 using Tallevio.CR.Agent.Api.Rest.Domain;
@@ -15,9 +16,8 @@ namespace Tallevio.CR.Agent.Api.Rest.Filters
 
         public void OnException(ExceptionContext context)
         {
-            if (context.Exception is HttpException)
+            if (context.Exception is HttpException httpException)
             {
-                var httpException = (HttpException)context.Exception;
                 context.Result = new ObjectResult(new HttpError
                 {
                     StatusCode = httpException.StatusCode,
@@ -39,7 +39,7 @@ namespace Tallevio.CR.Agent.Api.Rest.Filters
                     Message = "The operation cannot be completed, Internal error"
                 })
                 {
-                    StatusCode = 500
+                    StatusCode = StatusCodes.Status500InternalServerError
                 };
             }
 

@@ -39,7 +39,6 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.CashDrawer
                 port.Open();
                 port.Write(_controlCode);
                 port.Close();
-                port.Dispose();
             }
         }
     }

@@ -20,7 +20,6 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing
                 port.Open();
                 port.Write(textToPrint);
                 port.Close();
-                port.Dispose();
             }
             else if (_printingPort.StartsWith("COM"))
             {
@@ -28,7 +27,6 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing
                 port.Open();
                 port.Write(textToPrint);
                 port.Close();
-                port.Dispose();
             }
             else
             {

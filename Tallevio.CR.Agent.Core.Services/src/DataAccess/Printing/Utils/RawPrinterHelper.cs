@@ -87,7 +87,7 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing.Utils
         public static bool SendBytesToPrinter(string szPrinterName, IntPtr pBytes, Int32 dwCount)
         {
             Int32 dwError = 0, dwWritten = 0;
-            IntPtr hPrinter = new IntPtr(0);
+            IntPtr hPrinter = IntPtr.Zero;
             DOCINFOA di = new DOCINFOA();
             bool bSuccess = false; // Assume failure unless you specifically succeed.
 
@@ -135,7 +135,7 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing.Utils
             using BinaryReader br = new BinaryReader(fs);
 
             bool bSuccess;
-            IntPtr pUnmanagedBytes = new IntPtr(0);
+            IntPtr pUnmanagedBytes = IntPtr.Zero;
             int nLength = Convert.ToInt32(fs.Length);
 
             // Read the contents of the file into the array.
