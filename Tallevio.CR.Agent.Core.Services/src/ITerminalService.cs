@@ -7,6 +7,6 @@ namespace Tallevio.CR.Agent.Core.Services
         /// <summary>
         /// The message arrives base64-encoded.
         /// </summary>
-        Task<TerminalResponse> ForwardToTerminal(string target, string base64message);
+        Task<TerminalResponse> ForwardToTerminal(string target, string base64Message);
     }
 }

@@ -11,9 +11,9 @@ namespace Tallevio.CR.Agent.Core.Services
     {
         private readonly IPaypadClient _paypadClient;
 
-        public TerminalService(IPaypadClient paypadClientFactory)
+        public TerminalService(IPaypadClient paypadClient)
         {
-            _paypadClient = paypadClientFactory ?? throw new ArgumentNullException(nameof(paypadClientFactory));
+            _paypadClient = paypadClient ?? throw new ArgumentNullException(nameof(paypadClient));
         }
 
         public async Task<TerminalResponse> ForwardToTerminal(string target, string base64Message)

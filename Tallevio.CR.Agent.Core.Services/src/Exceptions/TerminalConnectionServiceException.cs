@@ -4,7 +4,7 @@ namespace Tallevio.CR.Agent.Core.Services.Exceptions
     using System.Runtime.Serialization;
 
     /// <summary>
-    /// Defines an exception thrown when an unknown exception is thrown from a cash recycler driver.
+    /// Defines an exception thrown when a request to the card terminal fails.
     /// </summary>
     public class TerminalConnectionServiceException : Exception
     {

@@ -4,7 +4,7 @@ namespace Tallevio.CR.Agent.Core.Services.Exceptions
     using System.Runtime.Serialization;
 
     /// <summary>
-    /// Defines an exception thrown when a cash recycler driver is being forced to cancel a task.
+    /// Defines an exception thrown when a request to the card terminal is canceled.
     /// </summary>
     public class TerminalTaskCanceledServiceException : Exception
     {

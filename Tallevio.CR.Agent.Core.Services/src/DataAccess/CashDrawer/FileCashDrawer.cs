@@ -5,7 +5,7 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.CashDrawer
 {
     internal class FileCashDrawer : ICashDrawer
     {
-        private string _targetName { get; set; }
+        private readonly string _targetName;
 
         public FileCashDrawer(string targetName)
         {
@@ -14,20 +14,19 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.CashDrawer
 
         public void OpenCashDrawer()
         {
-            var tempFile = CashDrawerHelper.GetFullFileNameFileCashDrawer(_targetName);
-            using var printJob = new Process()
+            using var cashDrawerProcess = new Process()
             {
                 EnableRaisingEvents = true,
                 StartInfo =
                 {
-                    FileName = tempFile,
+                    FileName = CashDrawerHelper.GetFullFileNameFileCashDrawer(_targetName),
                     UseShellExecute = false,
                     WindowStyle = ProcessWindowStyle.Hidden,
                     CreateNoWindow = true,
                 }
             };
-            printJob.Start();
-            printJob.WaitForExit(3000);
+            cashDrawerProcess.Start();
+            cashDrawerProcess.WaitForExit(3000);
         }
     }
 }

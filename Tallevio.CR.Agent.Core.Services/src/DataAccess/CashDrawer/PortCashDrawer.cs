@@ -9,8 +9,8 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.CashDrawer
     /// </summary>
     internal class PortCashDrawer : ICashDrawer
     {
-        private string _targetName { get; set; }
-        private string _controlCode { get; set; }
+        private readonly string _targetName;
+        private readonly string _controlCode;
         public PortCashDrawer(string targetName, string controlCode)
         {
             _targetName = targetName;
