@@ -25,14 +25,14 @@ namespace Tallevio.CR.Agent.Core.Services
                 throw new InvalidArgumentServiceException(ErrorMessages.InvalidPrintingRequestPayload);
             }
 
-            var target = GetPrintingDevices().ToDictionary(k => k.PrintingTarget, v => v);
+            var devicesByTarget = GetPrintingDevices().ToDictionary(k => k.PrintingTarget, v => v);
 
-            if (!target.ContainsKey(printingJob.PrintingTarget))
+            if (!devicesByTarget.ContainsKey(printingJob.PrintingTarget))
             {
                 throw new InexistentItemServiceException(ErrorMessages.InvalidPrintingTargetMessage);
             }
 
-            if (!target[printingJob.PrintingTarget].SupportedModes.Contains(printingJob.PrintingMode))
+            if (!devicesByTarget[printingJob.PrintingTarget].SupportedModes.Contains(printingJob.PrintingMode))
             {
                 throw new InvalidArgumentServiceException(ErrorMessages.InvalidPrintingModeMessage);
             }

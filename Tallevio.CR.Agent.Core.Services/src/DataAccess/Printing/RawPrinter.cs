@@ -14,9 +14,9 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Printing
 
         public void Print(string textToPrint)
         {
-            IntPtr intPtr = Marshal.StringToCoTaskMemAnsi(textToPrint);
-            bool printed = RawPrinterHelper.SendBytesToPrinter(printingDeviceName, intPtr, textToPrint.Length);
-            Marshal.FreeCoTaskMem(intPtr);
+            IntPtr pBytes = Marshal.StringToCoTaskMemAnsi(textToPrint);
+            bool printed = RawPrinterHelper.SendBytesToPrinter(printingDeviceName, pBytes, textToPrint.Length);
+            Marshal.FreeCoTaskMem(pBytes);
             if (!printed)
             {
                 throw new IOException("Cannot complete the operation, the printer did not take the job");
