@@ -32,8 +32,8 @@ namespace Tallevio.CR.Agent.Core.Services.DataAccess.Utils
 
         public void Write(string p_strOutput)
         {
-            _objFileStreamLPTPort.Write(System.Text.Encoding.Latin1.GetBytes(p_strOutput), 0,
-            System.Text.Encoding.Latin1.GetBytes(p_strOutput).Length);
+            byte[] output = System.Text.Encoding.Latin1.GetBytes(p_strOutput);
+            _objFileStreamLPTPort.Write(output, 0, output.Length);
         }
 
         public void Close()
